@@ -75,10 +75,15 @@ public class Engine
             localizer.englishFontSize = 30;
             started.Add(localizer);
         }
-        List<string> changes = Run(() => started.ForEach(s =>
-            s.GetType().GetMethod("Start", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(s, null)));
+        List<string> changes = Run(() => started.ForEach(Start));
         changes.Insert(0, "scene loaded: " + sceneName);
         return changes;
+    }
+
+    /// <summary>Calls the script's Start, as the engine does when its scene is loaded.</summary>
+    public static void Start(MonoBehaviour script)
+    {
+        script.GetType().GetMethod("Start", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(script, null);
     }
 
     /// <summary>Fills each public field of the script as the scene file would.</summary>

@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
@@ -95,7 +94,7 @@ public class RuleTests
         text.fontSize = 40;
         localizer.englishFontSize = 0;
 
-        typeof(TextLocalizer).GetMethod("Start", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(localizer, null);
+        Engine.Start(localizer);
         Assert.Equal(40, text.fontSize);
     }
 }
