@@ -36,9 +36,15 @@ public class Engine
         {
             return new List<string> { "no handler: " + handler };
         }
+        int soundsBefore = audio.played.Count;
         List<string> changes = Run(() => method.Invoke(script, null));
         if (sceneToLoad != null)
         {
+            if (!audio.gameObject.keptOnLoad)
+            {
+                // The load destroys this scene's objects, which cuts off the sounds the press started.
+                changes.AddRange(audio.played.Skip(soundsBefore).Select(clip => "sound cut: " + clip.name));
+            }
             changes.AddRange(LoadScene(sceneToLoad));
         }
         return changes;

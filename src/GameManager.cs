@@ -570,13 +570,16 @@ public class GameManager : MonoBehaviour {
         buttonKeyImage.SetActive(false);
     }
     /// <summary>
-    /// This is the only route to ClearScene. The sound is started just before the scene load.
+    /// This is the only route to ClearScene. The sound is started just before the scene load, and
+    /// this object outlives the load until the clip has played, so the sound is not cut off.
     /// </summary>
     public void PushButtonDoor()
     {
         if (doesHaveGenkan)
         {
             AS.PlayOneShot(L);
+            DontDestroyOnLoad(gameObject);
+            Destroy(gameObject, L.length);
             SceneManager.LoadScene("ClearScene");
         }
         else

@@ -26,11 +26,26 @@ namespace UnityEngine
         public Vector3 localPosition;
     }
 
-    public class GameObject
+    public class Object
+    {
+        /// <summary>Marks the object for the host to keep when it loads the next scene.</summary>
+        public static void DontDestroyOnLoad(Object target)
+        {
+            ((GameObject)target).keptOnLoad = true;
+        }
+
+        /// <summary>The stand-in keeps no clock, so an object given a delay is never destroyed here.</summary>
+        public static void Destroy(Object obj, float t)
+        {
+        }
+    }
+
+    public class GameObject : Object
     {
         public string name;
         public Transform transform = new Transform();
         public bool activeSelf { get; private set; } = true;
+        public bool keptOnLoad { get; internal set; }
         private readonly List<Component> components = new List<Component>();
 
         public GameObject(string name)
@@ -56,7 +71,7 @@ namespace UnityEngine
         }
     }
 
-    public class Component
+    public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
 
@@ -85,6 +100,7 @@ namespace UnityEngine
     public class AudioClip
     {
         public string name;
+        public float length;
     }
 
     /// <summary>A blank placeholder for an image: it carries a name only.</summary>

@@ -36,7 +36,7 @@ public class JobTests
     {
         Engine engine = Title();
 
-        Assert.Equal(new[] { "sound: A", "scene loaded: GameScene" }, engine.Press("PushStartButton"));
+        Assert.Equal(new[] { "sound: A", "sound cut: A", "scene loaded: GameScene" }, engine.Press("PushStartButton"));
         Assert.IsType<GameManager>(engine.script);
     }
 
