@@ -291,7 +291,7 @@ public class GameManager : MonoBehaviour {
         // The combination is checked after every press, so it fires as soon as the last knob
         // reaches its value. No solved flag is tested here, so stepping away from the combination
         // and back sets the same flags and shows the carrot again.
-        if (buttonNobuNum[0] == 2 && buttonNobuNum[1] == 1 && buttonNobuNum[2] == 0 && buttonNobuNum[3] == 2)
+        if (buttonNobuNum[0] == Nobu_Three && buttonNobuNum[1] == Nobu_TWO && buttonNobuNum[2] == Nobu_ONE && buttonNobuNum[3] == Nobu_Three)
         {
             AS.PlayOneShot(A);
             if (Application.systemLanguage != SystemLanguage.Japanese)
