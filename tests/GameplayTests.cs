@@ -6,8 +6,8 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-/// <summary>One test a job of shared/JOBS.md, in its order.</summary>
-public class JobTests
+/// <summary>One test for each thing the game lets a player do, in the order of play.</summary>
+public class GameplayTests
 {
     [Fact]
     public void Title_ShowsTheEnglishImages()
